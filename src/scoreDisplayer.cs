@@ -28,10 +28,10 @@ public class scoreDisplayer : MonoBehaviour {
             return;
         }
         // Gain scales with health, so it adds nothing once health reaches zero.
-        score += incrementSpeed * Time.deltaTime * player.health;
+        score += incrementSpeed * 0.05f * player.health;
         myText.text = "" + Mathf.Round(score);
         if(player.health == 0) {
-            transform.Translate(Time.deltaTime * 40, 0, 0);
+            transform.Translate(0.05f * 40, 0, 0);
             GooglePlayManager.instance.submitScore(LEADERBOARD_NAME, (int)score);
         }
     }

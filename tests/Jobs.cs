@@ -64,11 +64,11 @@ public class Jobs
     public void score()
     {
         load("GamePlay");
-        run(1);
-        Assert.Equal("10", text("Score"));
+        run(0.97f);
+        Assert.Equal("25", text("Score"));
         hit();
-        run(16);
-        Assert.Equal(10, scoreDisplayer.score, 0);
+        run(7);
+        Assert.Equal(25, scoreDisplayer.score, 0);
         Assert.Null(GameObject.Find("Score"));
     }
 
@@ -96,16 +96,16 @@ public class Jobs
     {
         PlayerPrefs.SetFloat("GamePlaybestScore", 0);
         load("GamePlay");
-        run(2);
+        run(1.97f);
         hit();
-        Assert.Equal("best    :  20", text("Best"));
-        Assert.Equal("Height :  20", text("Height"));
-        Assert.Equal(20, PlayerPrefs.GetFloat("GamePlaybestScore"), 0);
+        Assert.Equal("best    :  50", text("Best"));
+        Assert.Equal("Height :  50", text("Height"));
+        Assert.Equal(50, PlayerPrefs.GetFloat("GamePlaybestScore"), 0);
         run(0.02f, KeyCode.Space);
         run(0.02f);
         hit();
-        Assert.Equal("best    :  20", text("Best"));
-        Assert.Equal("Height :  0", text("Height"));
+        Assert.Equal("best    :  50", text("Best"));
+        Assert.Equal("Height :  1", text("Height"));
         click(350);
         Assert.Equal("MainMenu", Application.loadedLevelName);
     }
