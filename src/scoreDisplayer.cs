@@ -10,10 +10,6 @@ public class scoreDisplayer : MonoBehaviour {
     public static float score;
     public float incrementSpeed;
 
-    public scoreDisplayer() {
-
-    }
-
     // Use this for initialization
     void Start() {
         // Score is static, so it is reset here for each new run.

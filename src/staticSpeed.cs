@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class staticSpeed : MonoBehaviour {
 
-    public staticSpeed() {
-
-    }
-
     public static Vector3 scrollingSpeed = new Vector3(0, -30, 0);
 
     // Use this for initialization
