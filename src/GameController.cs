@@ -14,14 +14,12 @@ public class GameController : MonoBehaviour
         // Creating and destroying each prefab once preloads it before play starts.
         foreach (GameObject o in objects)
         {
-            GameObject p = Instantiate(o) as GameObject;
-            Destroy(p);
+            Destroy(Instantiate(o));
         }
 
         foreach(GameObject p in preloadParticles)
         {
-            GameObject ob = Instantiate(p) as GameObject;
-            Destroy(ob);
+            Destroy(Instantiate(p));
         }
         staticSpeed.scrollingSpeed = new Vector3(0,-30f,0);
 		InvokeRepeating ("createNew", 4f, repeatTime);
