@@ -37,22 +37,22 @@ public class mainMenu : MonoBehaviour
 
         if (Physics.Raycast(l_ray, out hit, 5000))
         {
-            string n = hit.collider.name;
-            Debug.Log("hitedname is "+n);
+            string hitName = hit.collider.name;
+            Debug.Log("hitedname is "+hitName);
             // Matches by substring of the collider name, so any collider whose name contains
             // "play" starts the game.
-            if (n.Contains("play"))
+            if (hitName.Contains("play"))
             {
                 GameObject.Find("ADS").SendMessage("SHOWADS");
                 playMaterial.mainTexture = loading;
                 Application.LoadLevel("GamePlay");
             }
-            else if (n.Contains("more"))
+            else if (hitName.Contains("more"))
             {
                 Application.OpenURL(url);
             }  
 
-            if(n.Contains("exit"))
+            if(hitName.Contains("exit"))
             {
                 GameObject.Find("ADS").SendMessage("SHOWADS");
                 Application.Quit();
