@@ -3,9 +3,9 @@ using UnityEngine;
 using Xunit;
 
 // The engine's state is static, so all tests stay in this one class.
-public class Jobs
+public class GameTests
 {
-    static Jobs() => Program.register();
+    static GameTests() => Program.register();
 
     static void load(string level)
     {
